@@ -102,7 +102,7 @@ public class gamegenerator : MonoBehaviour {
 
         print(Time.timeScale );
         // Checked every frame; while the flag holds, a new delayCanvas starts each frame.
-        if (walk.LevelCompleted)
+        if (Levelresult.LevelCompleted)
         {
             StartCoroutine(delayCanvas());
 
@@ -110,7 +110,7 @@ public class gamegenerator : MonoBehaviour {
             XP.text = PlayerPrefs.GetInt("XP", 0).ToString();
          
         }
-        else if (walk.LevelFailed)
+        else if (Levelresult.LevelFailed)
         {
             print("YOu Failed this CITYYY");
             // Called directly every frame while the failure flag holds, with no delay.
