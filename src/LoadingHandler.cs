@@ -10,6 +10,7 @@ public class LoadingHandler : MonoBehaviour
     void Start () {
 
        ShowHint();
+       StartCoroutine(loadLevel());
     }
 
   IEnumerator loadLevel()
