@@ -39,8 +39,8 @@ public class MainMenuHandler : MonoBehaviour {
     int currGun = 1;
 
 	void Start (){
-		Score.text = (PlayerPrefs.GetInt ("TScore")).ToString ();
-		XP.text = (PlayerPrefs.GetInt ("TXP", 0)).ToString ();
+		Score.text = (PlayerPrefs.GetInt ("Score")).ToString ();
+		XP.text = (PlayerPrefs.GetInt ("XP", 0)).ToString ();
 		// The default of 100 applies only when no volume has been saved yet.
 		sound.value = (PlayerPrefs.GetInt ("volume", 100)); // This is set through a slider
 		AudioListener.volume = sound.value; // This should set the volume from the setting preference
@@ -48,7 +48,7 @@ public class MainMenuHandler : MonoBehaviour {
 
 	void Update (){
 		// Re-read every frame so score changes made by other scripts show without a refresh call.
-		Score.text = (PlayerPrefs.GetInt ("TScore")).ToString ();
+		Score.text = (PlayerPrefs.GetInt ("Score")).ToString ();
 		AudioListener.volume = sound.value; // Sound after using slider
 		// Saved every frame so the value survives a scene load. The int cast drops any fraction,
 		// so 55.9 is stored as 55.
