@@ -76,7 +76,7 @@ namespace UnityEngine
             bool any = false;
             foreach (GameObject o in objects.ToArray())
                 foreach (MonoBehaviour behaviour in o.components.OfType<MonoBehaviour>().ToArray())
-                    if (!o.destroyed && o.activeInHierarchy && due(behaviour))
+                    if (o.activeInHierarchy && due(behaviour))
                     {
                         call(behaviour);
                         any = true;
@@ -107,7 +107,7 @@ namespace UnityEngine
                 return;
             // A load destroys every object but those given to DontDestroyOnLoad, then builds the scene.
             foreach (GameObject o in objects.ToArray())
-                if (o.transform.parent == null && !o.kept)
+                if (!o.destroyed && o.transform.parent == null && !o.kept)
                     Remove(o);
             active = new Scene { name = sceneToLoad, buildIndex = scenes.FindIndex(s => s.name == sceneToLoad) };
             sceneToLoad = null;
