@@ -23,9 +23,9 @@ public class FollowCivil : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// Within one unit this attacks instead of following, and the civilian's health is zeroed
-		// half a second later.
-		if (Vector3.Distance (transform.position, Civilians.transform.position) <= 1) {
+		// A living enemy within one unit attacks instead of following, and the civilian's health is
+		// zeroed half a second later.
+		if (health.health > 0 && Vector3.Distance (transform.position, Civilians.transform.position) <= 1) {
 
 			anim.Play (AttackAnimation);
 			StartCoroutine (delay ());

@@ -258,6 +258,7 @@ public class LevelManger : MonoBehaviour
             // stores stars in Stars[2].
             int n = PlayerPrefs.GetInt ("Complete");
             Levels [n] = true;
+            CurrentLevel = Math.Max (CurrentLevel, n + 1);
             Stars [n-1] = star;
             Save();
         }
@@ -271,6 +272,7 @@ public class LevelManger : MonoBehaviour
             print(CurrentLevel);
             Levels [CurrentLevel] = true;
             Stars [CurrentLevel-1] = star;
+            CurrentLevel++;
             Save();
         }
         SceneManager.LoadScene(SceneManager.GetActiveScene().name);

@@ -42,7 +42,7 @@ public class MainMenuHandler : MonoBehaviour {
 		Score.text = (PlayerPrefs.GetInt ("Score")).ToString ();
 		XP.text = (PlayerPrefs.GetInt ("XP", 0)).ToString ();
 		// The default of 100 applies only when no volume has been saved yet.
-		sound.value = (PlayerPrefs.GetInt ("volume", 100)); // This is set through a slider
+		sound.value = (PlayerPrefs.GetFloat ("volume", 100)); // This is set through a slider
 		AudioListener.volume = sound.value; // This should set the volume from the setting preference
 	}
 
@@ -50,9 +50,8 @@ public class MainMenuHandler : MonoBehaviour {
 		// Re-read every frame so score changes made by other scripts show without a refresh call.
 		Score.text = (PlayerPrefs.GetInt ("Score")).ToString ();
 		AudioListener.volume = sound.value; // Sound after using slider
-		// Saved every frame so the value survives a scene load. The int cast drops any fraction,
-		// so 55.9 is stored as 55.
-		PlayerPrefs.SetInt ("volume", (int)sound.value);// This is set to be used later once the scene loads again
+		// Saved every frame so the value survives a scene load.
+		PlayerPrefs.SetFloat ("volume", sound.value);// This is set to be used later once the scene loads again
 	}
     public void Next(){
 	    SceneManager.LoadScene("LevelSelection");

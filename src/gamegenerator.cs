@@ -67,8 +67,8 @@ public class gamegenerator : MonoBehaviour {
         print  (PlayerPrefs.GetInt("CurrentLevel", 0));
         CurrentLevel =  PlayerPrefs.GetInt("CurrentLevel");
         
-        // Stored as a whole number with a default of 100; the slider clamps it to its own range.
-        sound.value = PlayerPrefs.GetInt("volume", 100);
+        // Stored as a float with a default of 100; the slider clamps it to its own range.
+        sound.value = PlayerPrefs.GetFloat("volume", 100);
 
         AudioListener.volume = sound.value;
 
@@ -88,7 +88,7 @@ public class gamegenerator : MonoBehaviour {
 
 
         AudioListener.volume = sound.value;
-        PlayerPrefs.SetInt("volume", (int)sound.value);
+        PlayerPrefs.SetFloat("volume", sound.value);
 
         // Each frame the flag stays set starts another DelayBlood; the first one to finish hides
         // the blood and clears the flag.
@@ -216,6 +216,9 @@ public class gamegenerator : MonoBehaviour {
                 case 15: Animals[2].SetActive(true);
                     break;
                 case 9: Animals[3].SetActive(true);
+                    break;
+                case 12:
+                case 13: Animals[4].SetActive(true);
                     break;
                     
 

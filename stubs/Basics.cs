@@ -38,16 +38,25 @@ namespace UnityEngine
         public WaitForSeconds(float seconds) => this.seconds = seconds;
     }
 
-    /// <summary>Keeps ints by key in memory.</summary>
+    /// <summary>Keeps ints and floats by key in memory.</summary>
     public static class PlayerPrefs
     {
         static readonly Dictionary<string, int> ints = new Dictionary<string, int>();
+        static readonly Dictionary<string, float> floats = new Dictionary<string, float>();
 
         public static int GetInt(string key, int defaultValue = 0) => ints.TryGetValue(key, out int value) ? value : defaultValue;
 
         public static void SetInt(string key, int value) => ints[key] = value;
 
-        public static void DeleteAll() => ints.Clear();
+        public static float GetFloat(string key, float defaultValue) => floats.TryGetValue(key, out float value) ? value : defaultValue;
+
+        public static void SetFloat(string key, float value) => floats[key] = value;
+
+        public static void DeleteAll()
+        {
+            ints.Clear();
+            floats.Clear();
+        }
     }
 
     public static class AudioListener

@@ -52,6 +52,15 @@ public class GameplayPartsTests : Fresh
         Engine.Run(0.5f);
         Assert.Equal(0, civilian.health);
         Assert.Equal("Die", civilian.anim.state);
+
+        // A dead enemy beside the civilian no longer attacks.
+        own.DieAnimation = "Die";
+        own.health = 0;
+        Engine.Run(0.6f);
+        civilian.health = 100;
+        Engine.Run(1);
+        Assert.Equal(100, civilian.health);
+        Assert.Equal("Die", own.anim.state);
     }
 
     [Fact]

@@ -58,10 +58,15 @@ public class LevelProgressTests : Fresh
         Open("LevelSelection");
         PlayerPrefs.SetInt("Complete", 1);
         LevelManger.ins.LevelCompleted(3);
+        Assert.Equal(2, LevelManger.ins.CurrentLevel);
+        LevelManger.ins.Completed(2);
+        Engine.Frame();
+        LevelManger.ins.Completed(1);
+        Engine.Frame();
         Restart();
         Open("LevelSelection");
-        Assert.Equal(new[] { true, true, false }, LevelManger.ins.Levels.Take(3));
-        Assert.Equal(3, LevelManger.ins.Stars[0]);
+        Assert.Equal(new[] { true, true, true, true, false }, LevelManger.ins.Levels.Take(5));
+        Assert.Equal(new[] { 3, 2, 1 }, LevelManger.ins.Stars.Take(3));
 
         LevelManger.ins.Reset();
         Engine.Frame();

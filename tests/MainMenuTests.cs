@@ -61,15 +61,23 @@ public class MainMenuTests : Fresh
     }
 
     [Fact]
-    public void TheVolumeSliderReachesTheListenerAndThePref()
+    public void TheVolumeSliderReachesTheListenerAndKeepsItsFractionAcrossScenes()
     {
         Open("MainMenu");
         Assert.Equal(1, AudioListener.volume);
-        Assert.Equal(1, PlayerPrefs.GetInt("volume"));
+        Assert.Equal(1, PlayerPrefs.GetFloat("volume", -1));
 
-        Scenes.menu.sound.value = 0;
+        Scenes.menu.sound.value = 0.5f;
         Engine.Frame();
-        Assert.Equal(0, AudioListener.volume);
-        Assert.Equal(0, PlayerPrefs.GetInt("volume"));
+        Assert.Equal(0.5f, AudioListener.volume);
+        PlayerPrefs.SetInt("CurrentLevel", 1);
+        Open("Game_play");
+        Assert.Equal(0.5f, Scenes.game.sound.value);
+
+        Scenes.game.sound.value = 0.25f;
+        Engine.Frame();
+        Open("MainMenu");
+        Assert.Equal(0.25f, Scenes.menu.sound.value);
+        Assert.Equal(0.25f, AudioListener.volume);
     }
 }
