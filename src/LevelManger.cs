@@ -80,7 +80,7 @@ public class LevelManger : MonoBehaviour
                 newNode.transform.SetParent(parentSecond);
                 newNode.transform.localScale = new Vector3(.7f, .7f, .7f);
                 // The name is the plain level number, which Levels parses with int.Parse.
-                newNode.name = string.Empty+ i;
+                newNode.name = i.ToString();
 
             }
             else
@@ -88,7 +88,7 @@ public class LevelManger : MonoBehaviour
                 GameObject newNode = Instantiate(IconPrefab) as GameObject;
                 newNode.transform.SetParent(parentFirst);
                 newNode.transform.localScale = new Vector3(.7f, .7f, .7f);
-                newNode.name = string.Empty+ i;
+                newNode.name = i.ToString();
             }
         }
     }
@@ -101,7 +101,7 @@ public class LevelManger : MonoBehaviour
             GameObject newNode = Instantiate(IconPrefab) as GameObject;
             newNode.transform.SetParent(parentFirst);
             newNode.transform.localScale = new Vector3(1f, 1f, 1f);
-            newNode.name =  string.Empty + i;
+            newNode.name = i.ToString();
         }
     }
 

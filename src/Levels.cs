@@ -22,7 +22,7 @@ public class Levels : MonoBehaviour {
     public void InitializeIcons ()
     {
         
-        LevelNo.text = string.Empty +gameObject.name ;
+        LevelNo.text = gameObject.name;
         // The object name is the 1-based level number given by LevelManger, so index n - 1.
         int n = int.Parse (gameObject.name);
         btn.image.sprite = LevelManger.ins.icon [n - 1]; 
@@ -56,7 +56,7 @@ public class Levels : MonoBehaviour {
 
     public  void InitializeLevel ()
     {
-        LevelNo.text = string.Empty +gameObject.name ;
+        LevelNo.text = gameObject.name;
         int n = int.Parse (gameObject.name);
         int Star = LevelManger.ins.Stars [n - 1];
         Unlock = LevelManger.ins.Levels [n - 1];
