@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 8 and 9: the gameplay screen and the level's result.
+// The gameplay screen and the level's result.
 public class GamePlayTests : Fresh
 {
     static void Play(int level)

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 10, 11 and 12: the score, an enemy that kills a civilian, spawns and rotation.
+// The score, an enemy that kills a civilian, spawns and rotation.
 public class GameplayPartsTests : Fresh
 {
     [Fact]

@@ -5,7 +5,7 @@ using System.Runtime.Serialization.Formatters.Binary;
 using UnityEngine;
 using Xunit;
 
-// Jobs 1 and 5: saved level progress, and completing a level.
+// Saved level progress, and completing a level.
 public class LevelProgressTests : Fresh
 {
     [Serializable]

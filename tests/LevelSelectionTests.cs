@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 2, 3, 4 and 7: the level icons, playing a level, the loading screen and the Forest/Snow chooser.
+// The level icons, playing a level, the loading screen and the Forest/Snow chooser.
 public class LevelSelectionTests : Fresh
 {
     [Fact]

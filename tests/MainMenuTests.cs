@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 6: the main menu.
+// The main menu.
 public class MainMenuTests : Fresh
 {
     [Fact]
